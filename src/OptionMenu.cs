@@ -1,0 +1,530 @@
+using System;
+using GeneratedCommon.Reflection;
+using GeneratedCommon.Serialization;
+using BrateVo.Bcl.Types;
+
+namespace BrateVo.DotRike {
+  /// <summary>
+  /// Menu entry whose only field is the title inherited from OptionMenu; the Discriminator override
+  /// and the registered discriminator 7 must name the same case.
+  /// </summary>
+  public class OptionMenuOpening : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.Opening;
+    public OptionMenuOpening(string title = null) : base() {
+      this.Title = title;
+    }
+    #region Serialization
+    /// <summary>
+    /// Registration runs in the static constructor, so the schema exists only once the type has
+    /// been touched; a reader that resolves by discriminator before then will not find this child.
+    /// </summary>
+    static OptionMenuOpening() {
+      var type = typeof(OptionMenuOpening);
+      // Written to the wire to pick this subclass when reading an OptionMenu; each OptionMenu
+      // child must use a distinct value, and changing it breaks data already stored.
+      int? discriminator = 7;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuOpening),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+          },
+          id: 657110817,
+          factory: () => new OptionMenuOpening(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    /// <summary>
+    /// Field indexes follow the registered RecordFieldInfo order; an unknown index returns null
+    /// instead of throwing.
+    /// </summary>
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+      }
+      return default(Object);
+    }
+    /// <summary>
+    /// No numeric fields here, so every index returns default(Number).
+    /// </summary>
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    /// <summary>
+    /// An unknown index is ignored silently; a value of the wrong type throws InvalidCastException
+    /// from the cast.
+    /// </summary>
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Menu entry carrying a link; the title is field 0 and the url is field 1.
+  /// </summary>
+  public class OptionMenuOpenUrl : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.OpenUrl;
+    public String Url { get; set; }
+    public OptionMenuOpenUrl(
+      string title = null,
+      string url = null
+    ) : base() {
+      this.Title = title;
+      this.Url = url;
+    }
+    #region Serialization
+    static OptionMenuOpenUrl() {
+      var type = typeof(OptionMenuOpenUrl);
+      // Discriminator 12 must stay unique among the OptionMenu children and match
+      // OptionMenuType.OpenUrl.
+      int? discriminator = 12;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuOpenUrl),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "url",
+              index: 1,
+              isRequired: false),
+          },
+          id: 1266314628,
+          factory: () => new OptionMenuOpenUrl(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    /// <summary>
+    /// Index 1 must stay the url to match the registered field info.
+    /// </summary>
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+        case 1: return this.Url;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+        case 1: this.Url = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Same field layout as OptionMenuOpenUrl but a separate discriminator, so the two are told apart
+  /// only by type.
+  /// </summary>
+  public class OptionMenuPrivacyPolicy : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.PrivacyPolicy;
+    public string Url { get; set; }
+    public OptionMenuPrivacyPolicy(
+      string title = null,
+      string url = null
+    ) : base() {
+      this.Title = title;
+      this.Url = url;
+    }
+    #region Serialization
+    static OptionMenuPrivacyPolicy() {
+      var type = typeof(OptionMenuPrivacyPolicy);
+      // Discriminator 15; changing it makes stored privacy-policy entries read back as another
+      // type or fail to read.
+      int? discriminator = 15;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuPrivacyPolicy),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "url",
+              index: 1,
+              isRequired: false),
+          },
+          id: -865505475,
+          factory: () => new OptionMenuPrivacyPolicy(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+        case 1: return this.Url;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+        case 1: this.Url = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Title-only entry, discriminator 4.
+  /// </summary>
+  public class OptionMenuPushNotification : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.PushNotification;
+    public OptionMenuPushNotification(string title = null) : base() {
+      this.Title = title;
+    }
+    #region Serialization
+    static OptionMenuPushNotification() {
+      var type = typeof(OptionMenuPushNotification);
+      int? discriminator = 4;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuPushNotification),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+          },
+          id: -171157300,
+          factory: () => new OptionMenuPushNotification(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Title-only entry, discriminator 10.
+  /// </summary>
+  public class OptionMenuRestore : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.Restore;
+    public OptionMenuRestore(string title = null) : base() {
+      this.Title = title;
+    }
+    #region Serialization
+    static OptionMenuRestore() {
+      var type = typeof(OptionMenuRestore);
+      int? discriminator = 10;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuRestore),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+          },
+          id: 1475839933,
+          factory: () => new OptionMenuRestore(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Title-only entry, discriminator 9.
+  /// </summary>
+  public class OptionMenuSelectLanguage : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.SelectLanguage;
+    public OptionMenuSelectLanguage(string title = null) : base() {
+      this.Title = title;
+    }
+    #region Serialization
+    static OptionMenuSelectLanguage() {
+      var type = typeof(OptionMenuSelectLanguage);
+      int? discriminator = 9;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuSelectLanguage),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+          },
+          id: 1744661195,
+          factory: () => new OptionMenuSelectLanguage(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Title-only entry, discriminator 3.
+  /// </summary>
+  public class OptionMenuSocialSignin : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.SocialSignin;
+    public OptionMenuSocialSignin(string title = null) : base() {
+      this.Title = title;
+    }
+    #region Serialization
+    static OptionMenuSocialSignin() {
+      var type = typeof(OptionMenuSocialSignin);
+      int? discriminator = 3;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuSocialSignin),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+          },
+          id: -1845269462,
+          factory: () => new OptionMenuSocialSignin(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Title-only entry, discriminator 2.
+  /// </summary>
+  public class OptionMenuSoundSetting : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.SoundSetting;
+    public OptionMenuSoundSetting(string title = null) : base() {
+      this.Title = title;
+    }
+    #region Serialization
+    static OptionMenuSoundSetting() {
+      var type = typeof(OptionMenuSoundSetting);
+      int? discriminator = 2;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuSoundSetting),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+          },
+          id: 2015882030,
+          factory: () => new OptionMenuSoundSetting(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
+  /// Support entry with an optional FAQ list; FaqItems stays null when the field is absent, so
+  /// callers must handle null as well as empty.
+  /// </summary>
+  public class OptionMenuSupport : OptionMenu, IRecordAccessor, IRecordNumberAccessor {
+    public override OptionMenuType Discriminator => OptionMenuType.Support;
+    public DocumentItem[] FaqItems { get; set; }
+    public OptionMenuSupport(
+      string title = null,
+      DocumentItem[] faqItems = null
+    ) : base() {
+      this.Title = title;
+      this.FaqItems = faqItems;
+    }
+    #region Serialization
+    static OptionMenuSupport() {
+      var type = typeof(OptionMenuSupport);
+      // Discriminator 5 must stay unique among the OptionMenu children.
+      int? discriminator = 5;
+      TypeRepository.Register(
+        type,
+        new MergedChildTypeInfo(
+          type: typeof(OptionMenuSupport),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+            new RecordFieldInfo(
+              type: typeof(DocumentItem[]),
+              name: "faq_items",
+              index: 1,
+              isRequired: false),
+          },
+          id: -1767365458,
+          factory: () => new OptionMenuSupport(),
+          discriminator: discriminator,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+        case 1: return this.FaqItems;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+        // The array is stored as given, not copied.
+        case 1: this.FaqItems = (DocumentItem[])value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+}
