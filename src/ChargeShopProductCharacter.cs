@@ -4,7 +4,7 @@ using GeneratedCommon.Serialization;
 
 namespace BrateVo.DotRike
 {
-    public partial class ChargeShopProductCharacter
+    public partial class ChargeShopProductCharacter : ChargeShopProduct
     {
         /// <summary>
         /// Matches the tag passed to the registration below, so New and the serializer agree on

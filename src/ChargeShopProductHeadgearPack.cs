@@ -5,7 +5,7 @@ using GeneratedCommon.Serialization;
 
 namespace BrateVo.DotRike
 {
-    public partial class ChargeShopProductHeadgearPack
+    public partial class ChargeShopProductHeadgearPack : ChargeShopProduct
     {
         /// <summary>
         /// Must agree with the HeadgearPack tag in the registration and in ChargeShopProduct.New.

@@ -4,7 +4,7 @@ using GeneratedCommon.Serialization;
 
 namespace BrateVo.DotRike
 {
-    public partial class ChargeShopProductOther
+    public partial class ChargeShopProductOther : ChargeShopProduct
     {
         /// <summary>
         /// Same tag as the one used in the registration and in the base New switch.

@@ -3,7 +3,7 @@ using GeneratedCommon.Serialization;
 
 namespace BrateVo.DotRike
 {
-    public partial class DocumentItemHeader
+    public partial class DocumentItemHeader : DocumentItem
     {
         /// <summary>
         /// Must agree with the Header tag used in the registration and in DocumentItem.New.

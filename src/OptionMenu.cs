@@ -5,6 +5,68 @@ using BrateVo.Bcl.Types;
 
 namespace BrateVo.DotRike {
   /// <summary>
+  /// Abstract base of the option menu entries; it holds the title shared by every child, and each
+  /// child overrides Discriminator with its own tag.
+  /// </summary>
+  public abstract class OptionMenu : IRecordAccessor, IRecordNumberAccessor {
+    public virtual OptionMenuType Discriminator => default(OptionMenuType);
+    public String Title { get; set; }
+    protected OptionMenu() {
+    }
+    #region Serialization
+    static OptionMenu() {
+      Type type = typeof(OptionMenu);
+      // Every concrete child must be listed here, or it cannot be read back as an OptionMenu.
+      var children = new[] {
+        typeof(OptionMenuOpening),
+        typeof(OptionMenuOpenUrl),
+        typeof(OptionMenuPrivacyPolicy),
+        typeof(OptionMenuPushNotification),
+        typeof(OptionMenuRestore),
+        typeof(OptionMenuSelectLanguage),
+        typeof(OptionMenuSocialSignin),
+        typeof(OptionMenuSoundSetting),
+        typeof(OptionMenuSupport),
+      };
+      TypeRepository.Register(
+        type,
+        new MergedBaseTypeInfo(
+          type: typeof(OptionMenu),
+          fields: new [] {
+            new RecordFieldInfo(
+              type: typeof(string),
+              name: "title",
+              index: 0,
+              isRequired: false),
+          },
+          id: -402017125,
+          children: children,
+          accessorFactory: null));
+    }
+    Object IRecordAccessor.Get(Int32 index) {
+      switch (index) {
+        case 0: return this.Title;
+      }
+      return default(Object);
+    }
+    Number IRecordNumberAccessor.GetNumber(Int32 index) {
+      switch (index) {
+      }
+      return default(Number);
+    }
+    void IRecordAccessor.Set(Int32 index, Object value) {
+      switch (index) {
+        case 0: this.Title = (String)value; return;
+      }
+    }
+    void IRecordNumberAccessor.SetNumber(Int32 index, Number value) {
+      switch (index) {
+      }
+    }
+    #endregion Serialization
+  }
+
+  /// <summary>
   /// Menu entry whose only field is the title inherited from OptionMenu; the Discriminator override
   /// and the registered discriminator 7 must name the same case.
   /// </summary>

@@ -1,0 +1,6 @@
+namespace BrateVo.DotRike
+{
+    public class DungeonReplayData
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using OcCommon.Inventories;
+
+namespace BrateVo.DotRike
+{
+    /// <summary>
+    /// ProductMasterId is the product this is sold by, or null where it is not sold.
+    /// </summary>
+    public class GameSettingMasterStorehouse : IIdentifiable
+    {
+        public int Id { get; set; }
+        public int? ProductMasterId { get; set; }
+
+        public GameSettingMasterStorehouse(int id = default, int? productMasterId = default)
+        {
+            this.Id = id;
+            this.ProductMasterId = productMasterId;
+        }
+
+        Identity IIdentifiable.Id => this.Id.ToIdentity();
+    }
+}

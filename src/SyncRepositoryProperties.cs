@@ -1,0 +1,52 @@
+namespace BrateVo.DotRike
+{
+    /// <summary>
+    /// One member per SyncRepository entry, named as the entry.
+    /// </summary>
+    public enum SyncRepositoryProperties
+    {
+        Gold,
+        ExpeditionTicket,
+        EquippedItemIds,
+        BaggageItems,
+        StorehouseItems,
+        PurchasedExtendStorehouseCapacityProductMasterIds,
+        LatestSelectedCharacterId,
+        UnlockedCharacterIds,
+        IsDungeonSalvation,
+        DungeonRecords,
+        GalleryAchievements,
+        ExpeditionRecords,
+        CurrentExpedition,
+        ExpeditionCompleteInstantlyLog,
+        ExpeditionNetworkFailedCount,
+        ExpeditionValidationSuccessCount,
+        ReadDramas,
+        ReadTips,
+        IsOpeningRead,
+        IsEndingRead,
+        IsAchievedTimeAttack,
+        PurchasedShopMasterIds,
+        ShopLineupIds,
+        DungeonLineupIds,
+        IsAcquiredBread,
+        IsHideAdBanner,
+        OpenedDungeonRewardGiftIds,
+        OpenedOneTimeGiftIds,
+        OpenedGalleryGiftIds,
+        OpenedDailyGiftDateTime,
+        TotalDungeonPlayTimeSeconds,
+        IsAcquiredTrophy,
+        IsBoosting,
+        PurchasedBoostItem,
+        IsReviewed,
+        Medal,
+        AdWatchedDateTimes,
+        EquippedHeadgears,
+        AcquiredItemIds,
+        AdWatchedDateTimesInDungeon,
+        PurchasedExpeditionTicket,
+        FavoriteMonsters,
+        DataVersionInternal,
+    }
+}
