@@ -22,40 +22,31 @@ namespace GeneratedCommon.Serialization
     }
 
     /// <summary>
-    /// A number value of one kind (int, double or bool), or none. A null int? or bool? becomes
-    /// none and comes back as null.
+    /// A number value, or none: a null int? or bool? becomes none and comes back as null. An int
+    /// or a bool is held exactly in the double.
     /// </summary>
-    public readonly struct Number : IEquatable<Number>
+    public readonly struct Number
     {
-        private enum Kind : byte { None, Int, Double, Bool }
+        private readonly double? _value;
 
-        private readonly Kind _kind;
-        private readonly double _value;
-
-        private Number(Kind kind, double value)
+        private Number(double value)
         {
-            _kind = kind;
             _value = value;
         }
 
-        public bool IsNull => _kind == Kind.None;
+        public bool IsNull => !_value.HasValue;
 
-        public static implicit operator Number(int x) => new Number(Kind.Int, x);
-        public static implicit operator Number(double x) => new Number(Kind.Double, x);
-        public static implicit operator Number(bool x) => new Number(Kind.Bool, x ? 1 : 0);
+        public static implicit operator Number(int x) => new Number(x);
+        public static implicit operator Number(double x) => new Number(x);
+        public static implicit operator Number(bool x) => new Number(x ? 1 : 0);
         public static implicit operator Number(int? x) => x.HasValue ? (Number)x.Value : default;
         public static implicit operator Number(bool? x) => x.HasValue ? (Number)x.Value : default;
 
-        public static explicit operator int(Number x) => (int)x._value;
-        public static explicit operator double(Number x) => x._value;
-        public static explicit operator bool(Number x) => x._value != 0;
+        public static explicit operator int(Number x) => (int)x._value.GetValueOrDefault();
+        public static explicit operator double(Number x) => x._value.GetValueOrDefault();
+        public static explicit operator bool(Number x) => x._value.GetValueOrDefault() != 0;
         public static explicit operator int?(Number x) => x.IsNull ? default(int?) : (int)x;
         public static explicit operator bool?(Number x) => x.IsNull ? default(bool?) : (bool)x;
-
-        public bool Equals(Number other) => _kind == other._kind && _value.Equals(other._value);
-        public override bool Equals(object obj) => obj is Number other && Equals(other);
-        public override int GetHashCode() => HashCode.Combine(_kind, _value);
-        public override string ToString() => IsNull ? "null" : _kind == Kind.Bool ? (_value != 0).ToString() : _value.ToString();
     }
 }
 

@@ -21,7 +21,6 @@ namespace OcCommon.Inventories
         public bool Equals(Identity other) => Value == other.Value;
         public override bool Equals(object obj) => obj is Identity other && Equals(other);
         public override int GetHashCode() => Value;
-        public override string ToString() => Value.ToString();
     }
 
     public interface IIdentifiable
