@@ -396,60 +396,63 @@ public class SyncRepository
     }
 
     /// <summary>
-    /// Applies a whole replacement value from a SyncDataItem. It routes through Change, passing the
-    /// full item rather than a difference, and does not use the holders' Reset. Unknown property
-    /// names throw ArgumentException, just as diffs do.
+    /// Applies a whole replacement value from a SyncDataItem through the holders' Reset. Unknown
+    /// property names throw ArgumentException, just as diffs do.
     /// </summary>
     internal ActionDisposable[] Reset(SyncDataItem reset)
     {
         switch (reset.PropertyName)
         {
-        case "Gold": return (this._Gold.Change((object)reset.Item));
-        case "ExpeditionTicket": return (this._ExpeditionTicket.Change((object)reset.Item));
-        case "EquippedItemIds": return (this._EquippedItemIds.Change((object)reset.Item));
-        case "BaggageItems": return (this._BaggageItems.Change((object)reset.Item));
-        case "StorehouseItems": return (this._StorehouseItems.Change((object)reset.Item));
-        case "PurchasedExtendStorehouseCapacityProductMasterIds": return (this._PurchasedExtendStorehouseCapacityProductMasterIds.Change((object)reset.Item));
-        case "LatestSelectedCharacterId": return (this._LatestSelectedCharacterId.Change((object)reset.Item));
-        case "UnlockedCharacterIds": return (this._UnlockedCharacterIds.Change((object)reset.Item));
-        case "IsDungeonSalvation": return (this._IsDungeonSalvation.Change((object)reset.Item));
-        case "DungeonRecords": return (this._DungeonRecords.Change((object)reset.Item));
-        case "GalleryAchievements": return (this._GalleryAchievements.Change((object)reset.Item));
-        case "ExpeditionRecords": return (this._ExpeditionRecords.Change((object)reset.Item));
-        case "CurrentExpedition": return (this._CurrentExpedition.Change((object)reset.Item));
-        case "ExpeditionCompleteInstantlyLog": return (this._ExpeditionCompleteInstantlyLog.Change((object)reset.Item));
-        case "ExpeditionNetworkFailedCount": return (this._ExpeditionNetworkFailedCount.Change((object)reset.Item));
-        case "ExpeditionValidationSuccessCount": return (this._ExpeditionValidationSuccessCount.Change((object)reset.Item));
-        case "ReadDramas": return (this._ReadDramas.Change((object)reset.Item));
-        case "ReadTips": return (this._ReadTips.Change((object)reset.Item));
-        case "IsOpeningRead": return (this._IsOpeningRead.Change((object)reset.Item));
-        case "IsEndingRead": return (this._IsEndingRead.Change((object)reset.Item));
-        case "IsAchievedTimeAttack": return (this._IsAchievedTimeAttack.Change((object)reset.Item));
-        case "PurchasedShopMasterIds": return (this._PurchasedShopMasterIds.Change((object)reset.Item));
-        case "ShopLineupIds": return (this._ShopLineupIds.Change((object)reset.Item));
-        case "DungeonLineupIds": return (this._DungeonLineupIds.Change((object)reset.Item));
-        case "IsAcquiredBread": return (this._IsAcquiredBread.Change((object)reset.Item));
-        case "IsHideAdBanner": return (this._IsHideAdBanner.Change((object)reset.Item));
-        case "OpenedDungeonRewardGiftIds": return (this._OpenedDungeonRewardGiftIds.Change((object)reset.Item));
-        case "OpenedOneTimeGiftIds": return (this._OpenedOneTimeGiftIds.Change((object)reset.Item));
-        case "OpenedGalleryGiftIds": return (this._OpenedGalleryGiftIds.Change((object)reset.Item));
-        case "OpenedDailyGiftDateTime": return (this._OpenedDailyGiftDateTime.Change((object)reset.Item));
-        case "TotalDungeonPlayTimeSeconds": return (this._TotalDungeonPlayTimeSeconds.Change((object)reset.Item));
-        case "IsAcquiredTrophy": return (this._IsAcquiredTrophy.Change((object)reset.Item));
-        case "IsBoosting": return (this._IsBoosting.Change((object)reset.Item));
-        case "PurchasedBoostItem": return (this._PurchasedBoostItem.Change((object)reset.Item));
-        case "IsReviewed": return (this._IsReviewed.Change((object)reset.Item));
-        case "Medal": return (this._Medal.Change((object)reset.Item));
-        case "AdWatchedDateTimes": return (this._AdWatchedDateTimes.Change((object)reset.Item));
-        case "EquippedHeadgears": return (this._EquippedHeadgears.Change((object)reset.Item));
-        case "AcquiredItemIds": return (this._AcquiredItemIds.Change((object)reset.Item));
-        case "AdWatchedDateTimesInDungeon": return (this._AdWatchedDateTimesInDungeon.Change((object)reset.Item));
-        case "PurchasedExpeditionTicket": return (this._PurchasedExpeditionTicket.Change((object)reset.Item));
-        case "FavoriteMonsters": return (this._FavoriteMonsters.Change((object)reset.Item));
-        case "DataVersionInternal": return (this._DataVersionInternal.Change((object)reset.Item));
+        case "Gold": return this.Notified(this._Gold.Reset(reset.Item, true));
+        case "ExpeditionTicket": return this.Notified(this._ExpeditionTicket.Reset(reset.Item, true));
+        case "EquippedItemIds": return this.Notified(this._EquippedItemIds.Reset(reset.Item, true));
+        case "BaggageItems": return this.Notified(this._BaggageItems.Reset(reset.Item, true));
+        case "StorehouseItems": return this.Notified(this._StorehouseItems.Reset(reset.Item, true));
+        case "PurchasedExtendStorehouseCapacityProductMasterIds": return this.Notified(this._PurchasedExtendStorehouseCapacityProductMasterIds.Reset(reset.Item, true));
+        case "LatestSelectedCharacterId": return this.Notified(this._LatestSelectedCharacterId.Reset(reset.Item, true));
+        case "UnlockedCharacterIds": return this.Notified(this._UnlockedCharacterIds.Reset(reset.Item, true));
+        case "IsDungeonSalvation": return this.Notified(this._IsDungeonSalvation.Reset(reset.Item, true));
+        case "DungeonRecords": return this.Notified(this._DungeonRecords.Reset(reset.Item, true));
+        case "GalleryAchievements": return this.Notified(this._GalleryAchievements.Reset(reset.Item, true));
+        case "ExpeditionRecords": return this.Notified(this._ExpeditionRecords.Reset(reset.Item, true));
+        case "CurrentExpedition": return this.Notified(this._CurrentExpedition.Reset(reset.Item, true));
+        case "ExpeditionCompleteInstantlyLog": return this.Notified(this._ExpeditionCompleteInstantlyLog.Reset(reset.Item, true));
+        case "ExpeditionNetworkFailedCount": return this.Notified(this._ExpeditionNetworkFailedCount.Reset(reset.Item, true));
+        case "ExpeditionValidationSuccessCount": return this.Notified(this._ExpeditionValidationSuccessCount.Reset(reset.Item, true));
+        case "ReadDramas": return this.Notified(this._ReadDramas.Reset(reset.Item, true));
+        case "ReadTips": return this.Notified(this._ReadTips.Reset(reset.Item, true));
+        case "IsOpeningRead": return this.Notified(this._IsOpeningRead.Reset(reset.Item, true));
+        case "IsEndingRead": return this.Notified(this._IsEndingRead.Reset(reset.Item, true));
+        case "IsAchievedTimeAttack": return this.Notified(this._IsAchievedTimeAttack.Reset(reset.Item, true));
+        case "PurchasedShopMasterIds": return this.Notified(this._PurchasedShopMasterIds.Reset(reset.Item, true));
+        case "ShopLineupIds": return this.Notified(this._ShopLineupIds.Reset(reset.Item, true));
+        case "DungeonLineupIds": return this.Notified(this._DungeonLineupIds.Reset(reset.Item, true));
+        case "IsAcquiredBread": return this.Notified(this._IsAcquiredBread.Reset(reset.Item, true));
+        case "IsHideAdBanner": return this.Notified(this._IsHideAdBanner.Reset(reset.Item, true));
+        case "OpenedDungeonRewardGiftIds": return this.Notified(this._OpenedDungeonRewardGiftIds.Reset(reset.Item, true));
+        case "OpenedOneTimeGiftIds": return this.Notified(this._OpenedOneTimeGiftIds.Reset(reset.Item, true));
+        case "OpenedGalleryGiftIds": return this.Notified(this._OpenedGalleryGiftIds.Reset(reset.Item, true));
+        case "OpenedDailyGiftDateTime": return this.Notified(this._OpenedDailyGiftDateTime.Reset(reset.Item, true));
+        case "TotalDungeonPlayTimeSeconds": return this.Notified(this._TotalDungeonPlayTimeSeconds.Reset(reset.Item, true));
+        case "IsAcquiredTrophy": return this.Notified(this._IsAcquiredTrophy.Reset(reset.Item, true));
+        case "IsBoosting": return this.Notified(this._IsBoosting.Reset(reset.Item, true));
+        case "PurchasedBoostItem": return this.Notified(this._PurchasedBoostItem.Reset(reset.Item, true));
+        case "IsReviewed": return this.Notified(this._IsReviewed.Reset(reset.Item, true));
+        case "Medal": return this.Notified(this._Medal.Reset(reset.Item, true));
+        case "AdWatchedDateTimes": return this.Notified(this._AdWatchedDateTimes.Reset(reset.Item, true));
+        case "EquippedHeadgears": return this.Notified(this._EquippedHeadgears.Reset(reset.Item, true));
+        case "AcquiredItemIds": return this.Notified(this._AcquiredItemIds.Reset(reset.Item, true));
+        case "AdWatchedDateTimesInDungeon": return this.Notified(this._AdWatchedDateTimesInDungeon.Reset(reset.Item, true));
+        case "PurchasedExpeditionTicket": return this.Notified(this._PurchasedExpeditionTicket.Reset(reset.Item, true));
+        case "FavoriteMonsters": return this.Notified(this._FavoriteMonsters.Reset(reset.Item, true));
+        case "DataVersionInternal": return this.Notified(this._DataVersionInternal.Reset(reset.Item, true));
         default: throw new System.ArgumentException(reset.PropertyName + " property is not found.");
         }
     }
+    /// <summary>
+    /// A holder's Reset gives a null disposable where nothing changed; that counts as no change.
+    /// </summary>
+    private ActionDisposable[] Notified(ActionDisposable reset) => reset.IsNull ? new ActionDisposable[0] : new[] { reset };
     /// <summary>
     /// This is lazy in the same way as Change(IEnumerable). A reset is applied only when
     /// enumerated, and resets before a failing name stay applied.

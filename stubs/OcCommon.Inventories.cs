@@ -69,7 +69,7 @@ namespace OcCommon.Inventories
     /// </summary>
     public interface IChangeable<T>
     {
-        /// <summary>Takes an InventoryItemChangedArg or a whole value.</summary>
+        /// <summary>Applies a difference, an InventoryItemChangedArg.</summary>
         ActionDisposable[] Change(object change);
 
         /// <summary>Replaces the contents; a null disposable where there is nothing to tell.</summary>
@@ -87,17 +87,19 @@ namespace OcCommon.Inventories
 
         public event Action<InventoryItemChangedArg> ItemChanged;
 
-        public ActionDisposable[] Change(object change)
+        public ActionDisposable[] Change(object change) => Tell((InventoryItemChangedArg)change);
+
+        public ActionDisposable Reset(object value, bool notify)
+        {
+            var changes = Tell(value);
+            return notify && changes.Length != 0 ? changes[0] : default;
+        }
+
+        private ActionDisposable[] Tell(object change)
         {
             var told = Locked(() => Apply(change));
             if (told == null) return new ActionDisposable[0];
             return new[] { new ActionDisposable(() => ItemChanged?.Invoke(told)) };
-        }
-
-        public ActionDisposable Reset(object value, bool notify)
-        {
-            var changes = Change(value);
-            return notify && changes.Length != 0 ? changes[0] : default;
         }
 
         protected TResult Locked<TResult>(Func<TResult> action)
@@ -106,7 +108,10 @@ namespace OcCommon.Inventories
             lock (_gate) return action();
         }
 
-        /// <summary>Makes the change and gives what to tell, or null where nothing changed.</summary>
+        /// <summary>
+        /// Makes the change, a difference or a whole value from Reset, and gives what to tell, or
+        /// null where nothing changed.
+        /// </summary>
         protected abstract InventoryItemChangedArg Apply(object change);
     }
 
@@ -145,7 +150,8 @@ namespace OcCommon.Inventories
 
         /// <summary>
         /// An InventoryItemChangedArg adds its item or replaces the one of the same Id; a whole value
-        /// (a sequence, or null for none) replaces the contents and is told as the new items.
+        /// from Reset (a sequence, or null for none) replaces the contents and is told as the new
+        /// items.
         /// </summary>
         protected override InventoryItemChangedArg Apply(object change)
         {

@@ -82,6 +82,7 @@ namespace BrateVo.DotRike.Tests
             Assert.Equal(new[] { 1, 2 }, _sync.FavoriteMonsters.Items.Select(x => x.Id));
             Assert.Single(medal);
             Assert.Single(monsters);
+            Assert.Empty(_sync.Reset(new SyncDataItem("Medal", (int?)5)));
         }
 
         [Fact]
