@@ -333,7 +333,7 @@ namespace BrateVo.DotRike {
 
 		Identity IIdentifiable.Id {
 			get {
-				return (this.Id).ToIdentity();
+				return this.Id.ToIdentity();
 			}
 		}
 
@@ -351,10 +351,10 @@ namespace BrateVo.DotRike {
 			this._masters = repository;
 
 			if (this.Actor != null) {
-				((object)this.Actor).SetRepository(repository);
+				this.Actor.SetRepository(repository);
 			}
 			if (this.UnlockCondition != null) {
-				((object)this.UnlockCondition).SetRepository(repository);
+				this.UnlockCondition.SetRepository(repository);
 			}
 		}
 

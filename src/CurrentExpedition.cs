@@ -132,7 +132,7 @@ namespace BrateVo.DotRike {
 			this._masters = repository;
 
 			if (this.Character != null) {
-				((object)this.Character).SetRepository(repository);
+				this.Character.SetRepository(repository);
 			}
 		}
 

@@ -281,25 +281,25 @@ namespace BrateVo.DotRike
         {
             switch (index)
             {
-                case 0: return (Number) Id;
-                case 1: return (Number) FloorId;
-                case 2: return (Number) Order;
-                case 5: return (Number) FloorCount;
-                case 6: return (Number) (int) DungeonType;
-                case 11: return (Number) (int) UnidentifiableItemType;
-                case 12: return (Number) WeaponAndShieldCurseProbability;
-                case 13: return (Number) AccessoryCurseProbability;
-                case 14: return (Number) CanBringItem;
-                case 15: return (Number) CanCaptureEnemy;
-                case 17: return (Number) IsOneTime;
-                case 18: return (Number) IsReviewRequest;
-                case 19: return (Number) CanAcquireTrophy;
-                case 20: return (Number) IsPlayEnding;
-                case 21: return (Number) DungeonEnteredHelpId;
-                case 22: return (Number) DungeonClearedHelpId;
-                case 28: return (Number) InitialLevel;
-                case 29: return (Number) NewAdditionHelpId;
-                case 30: return (Number) MaxContinueCountInternal;
+                case 0: return Id;
+                case 1: return FloorId;
+                case 2: return Order;
+                case 5: return FloorCount;
+                case 6: return (int) DungeonType;
+                case 11: return (int) UnidentifiableItemType;
+                case 12: return WeaponAndShieldCurseProbability;
+                case 13: return AccessoryCurseProbability;
+                case 14: return CanBringItem;
+                case 15: return CanCaptureEnemy;
+                case 17: return IsOneTime;
+                case 18: return IsReviewRequest;
+                case 19: return CanAcquireTrophy;
+                case 20: return IsPlayEnding;
+                case 21: return DungeonEnteredHelpId;
+                case 22: return DungeonClearedHelpId;
+                case 28: return InitialLevel;
+                case 29: return NewAdditionHelpId;
+                case 30: return MaxContinueCountInternal;
             }
             return default(Number);
         }
@@ -502,7 +502,7 @@ namespace BrateVo.DotRike
             if (UnlockCondition != null)
                 UnlockCondition.SetRepository(repository);
             if (DungeonRewards != null)
-                DungeonRewards.AsEnumerable<DungeonReward>().SetRepository(repository);
+                DungeonRewards.SetRepository(repository);
         }
         
         /// <summary>

@@ -42,7 +42,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(DungeonReplayData), "primary", 1, false), 
                 new RecordFieldInfo(typeof(DungeonReplayData), "secondary", 2, false), 
                 new RecordFieldInfo(typeof(DungeonReplayData), "boss_death", 3, false), 
-            }, ((int)1625889075), () => new DungeonReplayInterruptionData(), null));
+            }, 1625889075, () => new DungeonReplayInterruptionData(), null));
         }
         #region IRecordAccessor implementations
 
@@ -71,7 +71,7 @@ namespace BrateVo.DotRike
             switch(index)
             {
             case 0:
-                return ((Number)(int)this.ReplayTurns);
+                return this.ReplayTurns;
             default:
                 return default(Number);
             }

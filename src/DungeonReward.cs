@@ -33,7 +33,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(int?), "floor_number", 0, true), 
                 new RecordFieldInfo(typeof(int?), "gift_master_id", 1, true), 
                 new RecordFieldInfo(typeof(GiftForEachCharacter[]), "gift_for_each_characters", 2, false), 
-            }, ((int)1801992084), () => new DungeonReward(), null));
+            }, 1801992084, () => new DungeonReward(), null));
         }
         #region IRecordAccessor implementations
 
@@ -60,9 +60,9 @@ namespace BrateVo.DotRike
             switch(index)
             {
             case 0:
-                return ((Number)this.FloorNumber);
+                return this.FloorNumber;
             case 1:
-                return ((Number)this.GiftMasterId);
+                return this.GiftMasterId;
             default:
                 return default(Number);
             }
@@ -111,7 +111,7 @@ namespace BrateVo.DotRike
             this._masters = repository;
             if (this.GiftForEachCharacters != null)
             {
-                DependentExtensions.SetRepository<GiftForEachCharacter, MasterRepository>(this.GiftForEachCharacters, repository);
+                this.GiftForEachCharacters.SetRepository(repository);
             }
         }
         /// <summary>

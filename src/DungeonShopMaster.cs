@@ -45,7 +45,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(RewardItem), "item", 2, false), 
                 new RecordFieldInfo(typeof(DungeonShopPrice[]), "prices", 3, false), 
                 new RecordFieldInfo(typeof(string), "memo", 4, false), 
-            }, ((int)1322718858), () => new DungeonShopMaster(), null));
+            }, 1322718858, () => new DungeonShopMaster(), null));
         }
         #region IRecordAccessor implementations
 
@@ -73,9 +73,9 @@ namespace BrateVo.DotRike
             switch(index)
             {
             case 0:
-                return ((Number)(int)this.Id);
+                return this.Id;
             case 1:
-                return ((Number)(int)this.Order);
+                return this.Order;
             default:
                 return default(Number);
             }
@@ -136,7 +136,7 @@ namespace BrateVo.DotRike
             this.Item?.SetRepository(repository);
             if (this.Prices != null)
             {
-                DependentExtensions.SetRepository<DungeonShopPrice, MasterRepository>(this.Prices, repository);
+                this.Prices.SetRepository(repository);
             }
         }
     }

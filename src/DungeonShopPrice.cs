@@ -43,7 +43,7 @@ namespace BrateVo.DotRike
             var derivedTypes = new Type[] { typeof(DungeonShopPriceMedal), typeof(DungeonShopPriceFree), typeof(DungeonShopPriceCharge), };
             // The base registers no fields of its own; all price data lives in the subclasses.
             TypeRepository.Register(typeof(DungeonShopPrice), new MergedBaseTypeInfo(typeof(DungeonShopPrice), new RecordFieldInfo[] {
-            }, ((int)600397253), derivedTypes, null));
+            }, 600397253, derivedTypes, null));
         }
         #region IRecordAccessor implementations
 
@@ -118,7 +118,7 @@ namespace BrateVo.DotRike
         {
             TypeRepository.Register(typeof(DungeonShopPriceCharge), new MergedChildTypeInfo(typeof(DungeonShopPriceCharge), new RecordFieldInfo[] {
                 new RecordFieldInfo(typeof(int), "product_master_id", 0, true), 
-            }, ((int)-1770868157), () => new DungeonShopPriceCharge(), 2, null));
+            }, -1770868157, () => new DungeonShopPriceCharge(), 2, null));
         }
         #region IRecordAccessor implementations
 
@@ -138,7 +138,7 @@ namespace BrateVo.DotRike
             switch(index)
             {
             case 0:
-                return ((Number)(int)this.ProductMasterId);
+                return this.ProductMasterId;
             default:
                 return default(Number);
             }
@@ -206,7 +206,7 @@ namespace BrateVo.DotRike
         static DungeonShopPriceFree()
         {
             TypeRepository.Register(typeof(DungeonShopPriceFree), new MergedChildTypeInfo(typeof(DungeonShopPriceFree), new RecordFieldInfo[] {
-            }, ((int)1798531609), () => new DungeonShopPriceFree(), 1, null));
+            }, 1798531609, () => new DungeonShopPriceFree(), 1, null));
         }
         #region IRecordAccessor implementations
 
@@ -278,7 +278,7 @@ namespace BrateVo.DotRike
         {
             TypeRepository.Register(typeof(DungeonShopPriceMedal), new MergedChildTypeInfo(typeof(DungeonShopPriceMedal), new RecordFieldInfo[] {
                 new RecordFieldInfo(typeof(int), "price_medal", 0, true), 
-            }, ((int)-1882844496), () => new DungeonShopPriceMedal(), 0, null));
+            }, -1882844496, () => new DungeonShopPriceMedal(), 0, null));
         }
         #region IRecordAccessor implementations
 
@@ -298,7 +298,7 @@ namespace BrateVo.DotRike
             switch(index)
             {
             case 0:
-                return ((Number)(int)this.PriceMedal);
+                return this.PriceMedal;
             default:
                 return default(Number);
             }

@@ -47,7 +47,7 @@ namespace BrateVo.DotRike
 					new RecordFieldInfo(typeof(int), "item_id", 2, true), 
 					new RecordFieldInfo(typeof(int), "probability", 3, true), 
 					new RecordFieldInfo(typeof(string), "memo", 4, false), 
-				}, ((int)-1613761320), () => new EnemyDropItemMaster(), null));
+				}, -1613761320, () => new EnemyDropItemMaster(), null));
 		}
 		#region IRecordAccessor implementations
 		
@@ -74,13 +74,13 @@ namespace BrateVo.DotRike
 			switch(index)
 			{
 				case 0:
-					return ((Number)(int)this.Id);
+					return this.Id;
 				case 1:
-					return ((Number)(int)this.EnemyId);
+					return this.EnemyId;
 				case 2:
-					return ((Number)(int)this.ItemId);
+					return this.ItemId;
 				case 3:
-					return ((Number)(int)this.Probability);
+					return this.Probability;
 				default:
 					return default(Number);
 			}

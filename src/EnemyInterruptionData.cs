@@ -60,7 +60,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(ItemInterruptionData), "stolen_item", 9, false), 
                 new RecordFieldInfo(typeof(bool), "is_looted", 10, true), 
                 new RecordFieldInfo(typeof(int), "exp_bonus", 11, true), 
-            }, ((int)1501332684), () => new EnemyInterruptionData(), 2, null));
+            }, 1501332684, () => new EnemyInterruptionData(), 2, null));
         }
         #region IRecordAccessor implementations
 
@@ -106,25 +106,25 @@ namespace BrateVo.DotRike
             switch(index)
             {
             case 0:
-                return ((Number)(int)this.Loc);
+                return this.Loc;
             case 1:
-                return ((Number)(int)this.Dir);
+                return (int)this.Dir;
             case 2:
-                return ((Number)(int)this.Hp);
+                return this.Hp;
             case 3:
-                return ((Number)(int)this.MaxHp);
+                return this.MaxHp;
             case 5:
-                return ((Number)(int)this.EnemyId);
+                return this.EnemyId;
             case 6:
-                return ((Number)(int)this.OffenseCorrection);
+                return this.OffenseCorrection;
             case 7:
-                return ((Number)(int)this.FollowLoc);
+                return this.FollowLoc;
             case 8:
-                return ((Number)(int)this.StrategyType);
+                return (int)this.StrategyType;
             case 10:
-                return ((Number)this.IsLooted);
+                return this.IsLooted;
             case 11:
-                return ((Number)(int)this.ExpBonus);
+                return this.ExpBonus;
             default:
                 return default(Number);
             }

@@ -55,7 +55,7 @@ namespace BrateVo.DotRike {
       switch (index) {
         // The enum travels as its int value, for example a platform with underlying value 2 is
         // written as Number 2.
-        case 0: return (Number)(int)this.Platform;
+        case 0: return (int)this.Platform;
       }
       return default(Number);
     }

@@ -82,10 +82,10 @@ namespace BrateVo.DotRike {
     /// </summary>
     Number IRecordNumberAccessor.GetNumber(Int32 index) {
       switch (index) {
-        case 0: return (Number)this.Id;
-        case 1: return (Number)this.Level;
-        case 2: return (Number)this.AttackBaseValue;
-        case 3: return (Number)this.Exp;
+        case 0: return this.Id;
+        case 1: return this.Level;
+        case 2: return this.AttackBaseValue;
+        case 3: return this.Exp;
       }
       return default(Number);
     }

@@ -61,7 +61,7 @@ namespace BrateVo.DotRike {
     /// </summary>
     Number IRecordNumberAccessor.GetNumber(Int32 index) {
       switch (index) {
-        case 0: return (Number)this.Id;
+        case 0: return this.Id;
       }
       return default(Number);
     }

@@ -104,7 +104,7 @@ namespace BrateVo.DotRike {
     }
     Number IRecordNumberAccessor.GetNumber(Int32 index) {
       switch (index) {
-        case 0: return (Number)this.Value;
+        case 0: return this.Value;
       }
       return default(Number);
     }
@@ -160,7 +160,7 @@ namespace BrateVo.DotRike {
     }
     Number IRecordNumberAccessor.GetNumber(Int32 index) {
       switch (index) {
-        case 0: return (Number)this.Value;
+        case 0: return this.Value;
       }
       return default(Number);
     }

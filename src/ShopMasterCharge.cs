@@ -86,7 +86,7 @@ namespace BrateVo.DotRike
         /// </summary>
         void IDependent<MasterRepository>.SetRepository(MasterRepository repository) {
             _masters = repository;
-            if (Product != null) ((object)Product).SetRepository(repository);
+            if (Product != null) Product.SetRepository(repository);
         }
     }
 }

@@ -113,8 +113,8 @@ namespace BrateVo.DotRike
         /// </summary>
         void IDependent<MasterRepository>.SetRepository(MasterRepository repository) {
             _masters = repository;
-            if (UnlockCondition != null) ((object)UnlockCondition).SetRepository(repository);
-            if (Item != null) ((object)Item).SetRepository(repository);
+            if (UnlockCondition != null) UnlockCondition.SetRepository(repository);
+            if (Item != null) Item.SetRepository(repository);
         }
     }
 }

@@ -77,7 +77,7 @@ namespace BrateVo.DotRike
         /// </summary>
         void IDependent<MasterRepository>.SetRepository(MasterRepository repository) {
             _masters = repository;
-            if (Item != null) ((object)Item).SetRepository(repository);
+            if (Item != null) Item.SetRepository(repository);
         }
     }
 }

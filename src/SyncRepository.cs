@@ -213,33 +213,33 @@ public class SyncRepository
         {
             this._Gold.Reset(sync.Gold, true),
             this._ExpeditionTicket.Reset(sync.ExpeditionTicket, true),
-            this._EquippedItemIds.Reset((IEnumerable<Id>)sync.EquippedItemIds, true),
-            this._BaggageItems.Reset((IEnumerable<Item>)sync.BaggageItems, true),
-            this._StorehouseItems.Reset((IEnumerable<Item>)sync.StorehouseItems, true),
-            this._PurchasedExtendStorehouseCapacityProductMasterIds.Reset((IEnumerable<Id>)sync.PurchasedExtendStorehouseCapacityProductMasterIds, true),
+            this._EquippedItemIds.Reset(sync.EquippedItemIds, true),
+            this._BaggageItems.Reset(sync.BaggageItems, true),
+            this._StorehouseItems.Reset(sync.StorehouseItems, true),
+            this._PurchasedExtendStorehouseCapacityProductMasterIds.Reset(sync.PurchasedExtendStorehouseCapacityProductMasterIds, true),
             this._LatestSelectedCharacterId.Reset(sync.LatestSelectedCharacterId, true),
-            this._UnlockedCharacterIds.Reset((IEnumerable<Id>)sync.UnlockedCharacterIds, true),
+            this._UnlockedCharacterIds.Reset(sync.UnlockedCharacterIds, true),
             this._IsDungeonSalvation.Reset(sync.IsDungeonSalvation, true),
-            this._DungeonRecords.Reset((IEnumerable<ActionRecordDungeon>)sync.DungeonRecords, true),
-            this._GalleryAchievements.Reset((IEnumerable<GalleryAchievement>)sync.GalleryAchievements, true),
-            this._ExpeditionRecords.Reset((IEnumerable<ActionRecordExpedition>)sync.ExpeditionRecords, true),
+            this._DungeonRecords.Reset(sync.DungeonRecords, true),
+            this._GalleryAchievements.Reset(sync.GalleryAchievements, true),
+            this._ExpeditionRecords.Reset(sync.ExpeditionRecords, true),
             this._CurrentExpedition.Reset(sync.CurrentExpedition, true),
             this._ExpeditionCompleteInstantlyLog.Reset(sync.ExpeditionCompleteInstantlyLog, true),
             this._ExpeditionNetworkFailedCount.Reset(sync.ExpeditionNetworkFailedCount, true),
             this._ExpeditionValidationSuccessCount.Reset(sync.ExpeditionValidationSuccessCount, true),
-            this._ReadDramas.Reset((IEnumerable<ReadDrama>)sync.ReadDramas, true),
-            this._ReadTips.Reset((IEnumerable<ReadTips>)sync.ReadTips, true),
+            this._ReadDramas.Reset(sync.ReadDramas, true),
+            this._ReadTips.Reset(sync.ReadTips, true),
             this._IsOpeningRead.Reset(sync.IsOpeningRead, true),
             this._IsEndingRead.Reset(sync.IsEndingRead, true),
             this._IsAchievedTimeAttack.Reset(sync.IsAchievedTimeAttack, true),
-            this._PurchasedShopMasterIds.Reset((IEnumerable<Id>)sync.PurchasedShopMasterIds, true),
-            this._ShopLineupIds.Reset((IEnumerable<Id>)sync.ShopLineupIds, true),
-            this._DungeonLineupIds.Reset((IEnumerable<Id>)sync.DungeonLineupIds, true),
+            this._PurchasedShopMasterIds.Reset(sync.PurchasedShopMasterIds, true),
+            this._ShopLineupIds.Reset(sync.ShopLineupIds, true),
+            this._DungeonLineupIds.Reset(sync.DungeonLineupIds, true),
             this._IsAcquiredBread.Reset(sync.IsAcquiredBread, true),
             this._IsHideAdBanner.Reset(sync.IsHideAdBanner, true),
-            this._OpenedDungeonRewardGiftIds.Reset((IEnumerable<Id>)sync.OpenedDungeonRewardGiftIds, true),
-            this._OpenedOneTimeGiftIds.Reset((IEnumerable<Id>)sync.OpenedOneTimeGiftIds, true),
-            this._OpenedGalleryGiftIds.Reset((IEnumerable<Id>)sync.OpenedGalleryGiftIds, true),
+            this._OpenedDungeonRewardGiftIds.Reset(sync.OpenedDungeonRewardGiftIds, true),
+            this._OpenedOneTimeGiftIds.Reset(sync.OpenedOneTimeGiftIds, true),
+            this._OpenedGalleryGiftIds.Reset(sync.OpenedGalleryGiftIds, true),
             this._OpenedDailyGiftDateTime.Reset(sync.OpenedDailyGiftDateTime, true),
             this._TotalDungeonPlayTimeSeconds.Reset(sync.TotalDungeonPlayTimeSeconds, true),
             this._IsAcquiredTrophy.Reset(sync.IsAcquiredTrophy, true),
@@ -247,12 +247,12 @@ public class SyncRepository
             this._PurchasedBoostItem.Reset(sync.PurchasedBoostItem, true),
             this._IsReviewed.Reset(sync.IsReviewed, true),
             this._Medal.Reset(sync.Medal, true),
-            this._AdWatchedDateTimes.Reset((IEnumerable<AdWatchedDateTime>)sync.AdWatchedDateTimes, true),
-            this._EquippedHeadgears.Reset((IEnumerable<EquippedHeadgear>)sync.EquippedHeadgears, true),
-            this._AcquiredItemIds.Reset((IEnumerable<Id>)sync.AcquiredItemIds, true),
-            this._AdWatchedDateTimesInDungeon.Reset((IEnumerable<AdWatchedDateTime>)sync.AdWatchedDateTimesInDungeon, true),
+            this._AdWatchedDateTimes.Reset(sync.AdWatchedDateTimes, true),
+            this._EquippedHeadgears.Reset(sync.EquippedHeadgears, true),
+            this._AcquiredItemIds.Reset(sync.AcquiredItemIds, true),
+            this._AdWatchedDateTimesInDungeon.Reset(sync.AdWatchedDateTimesInDungeon, true),
             this._PurchasedExpeditionTicket.Reset(sync.PurchasedExpeditionTicket, true),
-            this._FavoriteMonsters.Reset((IEnumerable<FavoriteMonster>)sync.FavoriteMonsters, true),
+            this._FavoriteMonsters.Reset(sync.FavoriteMonsters, true),
             this._DataVersionInternal.Reset(sync.DataVersionInternal, true),
         };
         foreach (var n in notifications)
@@ -329,49 +329,49 @@ public class SyncRepository
     {
         switch (diff.PropertyName)
         {
-        case "Gold": return (this._Gold.Change((object)diff.Difference));
-        case "ExpeditionTicket": return (this._ExpeditionTicket.Change((object)diff.Difference));
-        case "EquippedItemIds": return (this._EquippedItemIds.Change((object)diff.Difference));
-        case "BaggageItems": return (this._BaggageItems.Change((object)diff.Difference));
-        case "StorehouseItems": return (this._StorehouseItems.Change((object)diff.Difference));
-        case "PurchasedExtendStorehouseCapacityProductMasterIds": return (this._PurchasedExtendStorehouseCapacityProductMasterIds.Change((object)diff.Difference));
-        case "LatestSelectedCharacterId": return (this._LatestSelectedCharacterId.Change((object)diff.Difference));
-        case "UnlockedCharacterIds": return (this._UnlockedCharacterIds.Change((object)diff.Difference));
-        case "IsDungeonSalvation": return (this._IsDungeonSalvation.Change((object)diff.Difference));
-        case "DungeonRecords": return (this._DungeonRecords.Change((object)diff.Difference));
-        case "GalleryAchievements": return (this._GalleryAchievements.Change((object)diff.Difference));
-        case "ExpeditionRecords": return (this._ExpeditionRecords.Change((object)diff.Difference));
-        case "CurrentExpedition": return (this._CurrentExpedition.Change((object)diff.Difference));
-        case "ExpeditionCompleteInstantlyLog": return (this._ExpeditionCompleteInstantlyLog.Change((object)diff.Difference));
-        case "ExpeditionNetworkFailedCount": return (this._ExpeditionNetworkFailedCount.Change((object)diff.Difference));
-        case "ExpeditionValidationSuccessCount": return (this._ExpeditionValidationSuccessCount.Change((object)diff.Difference));
-        case "ReadDramas": return (this._ReadDramas.Change((object)diff.Difference));
-        case "ReadTips": return (this._ReadTips.Change((object)diff.Difference));
-        case "IsOpeningRead": return (this._IsOpeningRead.Change((object)diff.Difference));
-        case "IsEndingRead": return (this._IsEndingRead.Change((object)diff.Difference));
-        case "IsAchievedTimeAttack": return (this._IsAchievedTimeAttack.Change((object)diff.Difference));
-        case "PurchasedShopMasterIds": return (this._PurchasedShopMasterIds.Change((object)diff.Difference));
-        case "ShopLineupIds": return (this._ShopLineupIds.Change((object)diff.Difference));
-        case "DungeonLineupIds": return (this._DungeonLineupIds.Change((object)diff.Difference));
-        case "IsAcquiredBread": return (this._IsAcquiredBread.Change((object)diff.Difference));
-        case "IsHideAdBanner": return (this._IsHideAdBanner.Change((object)diff.Difference));
-        case "OpenedDungeonRewardGiftIds": return (this._OpenedDungeonRewardGiftIds.Change((object)diff.Difference));
-        case "OpenedOneTimeGiftIds": return (this._OpenedOneTimeGiftIds.Change((object)diff.Difference));
-        case "OpenedGalleryGiftIds": return (this._OpenedGalleryGiftIds.Change((object)diff.Difference));
-        case "OpenedDailyGiftDateTime": return (this._OpenedDailyGiftDateTime.Change((object)diff.Difference));
-        case "TotalDungeonPlayTimeSeconds": return (this._TotalDungeonPlayTimeSeconds.Change((object)diff.Difference));
-        case "IsAcquiredTrophy": return (this._IsAcquiredTrophy.Change((object)diff.Difference));
-        case "IsBoosting": return (this._IsBoosting.Change((object)diff.Difference));
-        case "PurchasedBoostItem": return (this._PurchasedBoostItem.Change((object)diff.Difference));
-        case "IsReviewed": return (this._IsReviewed.Change((object)diff.Difference));
-        case "Medal": return (this._Medal.Change((object)diff.Difference));
-        case "AdWatchedDateTimes": return (this._AdWatchedDateTimes.Change((object)diff.Difference));
-        case "EquippedHeadgears": return (this._EquippedHeadgears.Change((object)diff.Difference));
-        case "AcquiredItemIds": return (this._AcquiredItemIds.Change((object)diff.Difference));
-        case "AdWatchedDateTimesInDungeon": return (this._AdWatchedDateTimesInDungeon.Change((object)diff.Difference));
-        case "PurchasedExpeditionTicket": return (this._PurchasedExpeditionTicket.Change((object)diff.Difference));
-        case "FavoriteMonsters": return (this._FavoriteMonsters.Change((object)diff.Difference));
-        case "DataVersionInternal": return (this._DataVersionInternal.Change((object)diff.Difference));
+        case "Gold": return this._Gold.Change(diff.Difference);
+        case "ExpeditionTicket": return this._ExpeditionTicket.Change(diff.Difference);
+        case "EquippedItemIds": return this._EquippedItemIds.Change(diff.Difference);
+        case "BaggageItems": return this._BaggageItems.Change(diff.Difference);
+        case "StorehouseItems": return this._StorehouseItems.Change(diff.Difference);
+        case "PurchasedExtendStorehouseCapacityProductMasterIds": return this._PurchasedExtendStorehouseCapacityProductMasterIds.Change(diff.Difference);
+        case "LatestSelectedCharacterId": return this._LatestSelectedCharacterId.Change(diff.Difference);
+        case "UnlockedCharacterIds": return this._UnlockedCharacterIds.Change(diff.Difference);
+        case "IsDungeonSalvation": return this._IsDungeonSalvation.Change(diff.Difference);
+        case "DungeonRecords": return this._DungeonRecords.Change(diff.Difference);
+        case "GalleryAchievements": return this._GalleryAchievements.Change(diff.Difference);
+        case "ExpeditionRecords": return this._ExpeditionRecords.Change(diff.Difference);
+        case "CurrentExpedition": return this._CurrentExpedition.Change(diff.Difference);
+        case "ExpeditionCompleteInstantlyLog": return this._ExpeditionCompleteInstantlyLog.Change(diff.Difference);
+        case "ExpeditionNetworkFailedCount": return this._ExpeditionNetworkFailedCount.Change(diff.Difference);
+        case "ExpeditionValidationSuccessCount": return this._ExpeditionValidationSuccessCount.Change(diff.Difference);
+        case "ReadDramas": return this._ReadDramas.Change(diff.Difference);
+        case "ReadTips": return this._ReadTips.Change(diff.Difference);
+        case "IsOpeningRead": return this._IsOpeningRead.Change(diff.Difference);
+        case "IsEndingRead": return this._IsEndingRead.Change(diff.Difference);
+        case "IsAchievedTimeAttack": return this._IsAchievedTimeAttack.Change(diff.Difference);
+        case "PurchasedShopMasterIds": return this._PurchasedShopMasterIds.Change(diff.Difference);
+        case "ShopLineupIds": return this._ShopLineupIds.Change(diff.Difference);
+        case "DungeonLineupIds": return this._DungeonLineupIds.Change(diff.Difference);
+        case "IsAcquiredBread": return this._IsAcquiredBread.Change(diff.Difference);
+        case "IsHideAdBanner": return this._IsHideAdBanner.Change(diff.Difference);
+        case "OpenedDungeonRewardGiftIds": return this._OpenedDungeonRewardGiftIds.Change(diff.Difference);
+        case "OpenedOneTimeGiftIds": return this._OpenedOneTimeGiftIds.Change(diff.Difference);
+        case "OpenedGalleryGiftIds": return this._OpenedGalleryGiftIds.Change(diff.Difference);
+        case "OpenedDailyGiftDateTime": return this._OpenedDailyGiftDateTime.Change(diff.Difference);
+        case "TotalDungeonPlayTimeSeconds": return this._TotalDungeonPlayTimeSeconds.Change(diff.Difference);
+        case "IsAcquiredTrophy": return this._IsAcquiredTrophy.Change(diff.Difference);
+        case "IsBoosting": return this._IsBoosting.Change(diff.Difference);
+        case "PurchasedBoostItem": return this._PurchasedBoostItem.Change(diff.Difference);
+        case "IsReviewed": return this._IsReviewed.Change(diff.Difference);
+        case "Medal": return this._Medal.Change(diff.Difference);
+        case "AdWatchedDateTimes": return this._AdWatchedDateTimes.Change(diff.Difference);
+        case "EquippedHeadgears": return this._EquippedHeadgears.Change(diff.Difference);
+        case "AcquiredItemIds": return this._AcquiredItemIds.Change(diff.Difference);
+        case "AdWatchedDateTimesInDungeon": return this._AdWatchedDateTimesInDungeon.Change(diff.Difference);
+        case "PurchasedExpeditionTicket": return this._PurchasedExpeditionTicket.Change(diff.Difference);
+        case "FavoriteMonsters": return this._FavoriteMonsters.Change(diff.Difference);
+        case "DataVersionInternal": return this._DataVersionInternal.Change(diff.Difference);
         // An unknown name throws here instead of being ignored, so a misspelled name fails loudly.
         default: throw new System.ArgumentException(diff.PropertyName + " property is not found.");
         }
