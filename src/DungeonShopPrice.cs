@@ -111,14 +111,14 @@ namespace BrateVo.DotRike
             this.ProductMasterId = productMasterId;
         }
         /// <summary>
-        /// The 2 is this class's position in the base's derivedTypes list. Its single field is
-        /// index 0 within this child.
+        /// The Charge tag, 2, is also this class's position in the base's derivedTypes list. Its
+        /// single field is index 0 within this child.
         /// </summary>
         static DungeonShopPriceCharge()
         {
             TypeRepository.Register(typeof(DungeonShopPriceCharge), new MergedChildTypeInfo(typeof(DungeonShopPriceCharge), new RecordFieldInfo[] {
                 new RecordFieldInfo(typeof(int), "product_master_id", 0, true), 
-            }, -1770868157, () => new DungeonShopPriceCharge(), 2, null));
+            }, -1770868157, () => new DungeonShopPriceCharge(), (int)DungeonShopPriceType.Charge, null));
         }
         #region IRecordAccessor implementations
 
@@ -201,12 +201,12 @@ namespace BrateVo.DotRike
         /// </summary>
         public override DungeonShopPriceType Discriminator => DungeonShopPriceType.Free;
         /// <summary>
-        /// The 1 is this class's position in the base's derivedTypes list.
+        /// The Free tag, 1, is also this class's position in the base's derivedTypes list.
         /// </summary>
         static DungeonShopPriceFree()
         {
             TypeRepository.Register(typeof(DungeonShopPriceFree), new MergedChildTypeInfo(typeof(DungeonShopPriceFree), new RecordFieldInfo[] {
-            }, 1798531609, () => new DungeonShopPriceFree(), 1, null));
+            }, 1798531609, () => new DungeonShopPriceFree(), (int)DungeonShopPriceType.Free, null));
         }
         #region IRecordAccessor implementations
 
@@ -271,14 +271,14 @@ namespace BrateVo.DotRike
             this.PriceMedal = priceMedal;
         }
         /// <summary>
-        /// The 0 is this class's position in the base's derivedTypes list, which is also the New
-        /// fallback kind.
+        /// The Medal tag, 0, is also this class's position in the base's derivedTypes list, and Medal
+        /// is the New fallback kind.
         /// </summary>
         static DungeonShopPriceMedal()
         {
             TypeRepository.Register(typeof(DungeonShopPriceMedal), new MergedChildTypeInfo(typeof(DungeonShopPriceMedal), new RecordFieldInfo[] {
                 new RecordFieldInfo(typeof(int), "price_medal", 0, true), 
-            }, -1882844496, () => new DungeonShopPriceMedal(), 0, null));
+            }, -1882844496, () => new DungeonShopPriceMedal(), (int)DungeonShopPriceType.Medal, null));
         }
         #region IRecordAccessor implementations
 

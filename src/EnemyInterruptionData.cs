@@ -43,7 +43,7 @@ namespace BrateVo.DotRike
         }
         /// <summary>
         /// Indexes 0 to 4 are the inherited fields and 5 to 11 belong to this class, all in one
-        /// numbering. The 2 is the child index under the merged base type.
+        /// numbering.
         /// </summary>
         static EnemyInterruptionData()
         {
@@ -60,7 +60,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(ItemInterruptionData), "stolen_item", 9, false), 
                 new RecordFieldInfo(typeof(bool), "is_looted", 10, true), 
                 new RecordFieldInfo(typeof(int), "exp_bonus", 11, true), 
-            }, 1501332684, () => new EnemyInterruptionData(), 2, null));
+            }, 1501332684, () => new EnemyInterruptionData(), (int)CharacterInterruptionDataType.EnemyInterruptionData, null));
         }
         #region IRecordAccessor implementations
 

@@ -15,7 +15,6 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenu() {
-      Type type = typeof(OptionMenu);
       // Every concrete child must be listed here, or it cannot be read back as an OptionMenu.
       var children = new[] {
         typeof(OptionMenuOpening),
@@ -29,7 +28,7 @@ namespace BrateVo.DotRike {
         typeof(OptionMenuSupport),
       };
       TypeRepository.Register(
-        type,
+        typeof(OptionMenu),
         new MergedBaseTypeInfo(
           type: typeof(OptionMenu),
           fields: new [] {
@@ -81,12 +80,10 @@ namespace BrateVo.DotRike {
     /// been touched; a reader that resolves by discriminator before then will not find this child.
     /// </summary>
     static OptionMenuOpening() {
-      var type = typeof(OptionMenuOpening);
       // Written to the wire to pick this subclass when reading an OptionMenu; each OptionMenu
       // child must use a distinct value, and changing it breaks data already stored.
-      int? discriminator = 7;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuOpening),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuOpening),
           fields: new [] {
@@ -98,7 +95,7 @@ namespace BrateVo.DotRike {
           },
           id: 657110817,
           factory: () => new OptionMenuOpening(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.Opening,
           accessorFactory: null));
     }
     /// <summary>
@@ -150,12 +147,10 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuOpenUrl() {
-      var type = typeof(OptionMenuOpenUrl);
       // Discriminator 12 must stay unique among the OptionMenu children and match
       // OptionMenuType.OpenUrl.
-      int? discriminator = 12;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuOpenUrl),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuOpenUrl),
           fields: new [] {
@@ -172,7 +167,7 @@ namespace BrateVo.DotRike {
           },
           id: 1266314628,
           factory: () => new OptionMenuOpenUrl(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.OpenUrl,
           accessorFactory: null));
     }
     /// <summary>
@@ -219,12 +214,10 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuPrivacyPolicy() {
-      var type = typeof(OptionMenuPrivacyPolicy);
       // Discriminator 15; changing it makes stored privacy-policy entries read back as another
       // type or fail to read.
-      int? discriminator = 15;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuPrivacyPolicy),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuPrivacyPolicy),
           fields: new [] {
@@ -241,7 +234,7 @@ namespace BrateVo.DotRike {
           },
           id: -865505475,
           factory: () => new OptionMenuPrivacyPolicy(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.PrivacyPolicy,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {
@@ -279,10 +272,8 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuPushNotification() {
-      var type = typeof(OptionMenuPushNotification);
-      int? discriminator = 4;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuPushNotification),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuPushNotification),
           fields: new [] {
@@ -294,7 +285,7 @@ namespace BrateVo.DotRike {
           },
           id: -171157300,
           factory: () => new OptionMenuPushNotification(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.PushNotification,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {
@@ -330,10 +321,8 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuRestore() {
-      var type = typeof(OptionMenuRestore);
-      int? discriminator = 10;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuRestore),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuRestore),
           fields: new [] {
@@ -345,7 +334,7 @@ namespace BrateVo.DotRike {
           },
           id: 1475839933,
           factory: () => new OptionMenuRestore(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.Restore,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {
@@ -381,10 +370,8 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuSelectLanguage() {
-      var type = typeof(OptionMenuSelectLanguage);
-      int? discriminator = 9;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuSelectLanguage),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuSelectLanguage),
           fields: new [] {
@@ -396,7 +383,7 @@ namespace BrateVo.DotRike {
           },
           id: 1744661195,
           factory: () => new OptionMenuSelectLanguage(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.SelectLanguage,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {
@@ -432,10 +419,8 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuSocialSignin() {
-      var type = typeof(OptionMenuSocialSignin);
-      int? discriminator = 3;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuSocialSignin),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuSocialSignin),
           fields: new [] {
@@ -447,7 +432,7 @@ namespace BrateVo.DotRike {
           },
           id: -1845269462,
           factory: () => new OptionMenuSocialSignin(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.SocialSignin,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {
@@ -483,10 +468,8 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuSoundSetting() {
-      var type = typeof(OptionMenuSoundSetting);
-      int? discriminator = 2;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuSoundSetting),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuSoundSetting),
           fields: new [] {
@@ -498,7 +481,7 @@ namespace BrateVo.DotRike {
           },
           id: 2015882030,
           factory: () => new OptionMenuSoundSetting(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.SoundSetting,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {
@@ -540,11 +523,9 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static OptionMenuSupport() {
-      var type = typeof(OptionMenuSupport);
       // Discriminator 5 must stay unique among the OptionMenu children.
-      int? discriminator = 5;
       TypeRepository.Register(
-        type,
+        typeof(OptionMenuSupport),
         new MergedChildTypeInfo(
           type: typeof(OptionMenuSupport),
           fields: new [] {
@@ -561,7 +542,7 @@ namespace BrateVo.DotRike {
           },
           id: -1767365458,
           factory: () => new OptionMenuSupport(),
-          discriminator: discriminator,
+          discriminator: (int)OptionMenuType.Support,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {

@@ -25,14 +25,13 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static Price() {
-      Type type = typeof(Price);
       // Every concrete subtype must be listed here, or it cannot be read back as a Price.
       var children = new[] {
         typeof(PriceGold),
         typeof(PriceMedal),
       };
       TypeRepository.Register(
-        type,
+        typeof(Price),
         new MergedBaseTypeInfo(
           type: typeof(Price),
           fields: new RecordFieldInfo[0],
@@ -77,11 +76,9 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static PriceGold() {
-      var type = typeof(PriceGold);
       // Must match PriceType.Gold and differ from PriceMedal's 2.
-      int? discriminator = 1;
       TypeRepository.Register(
-        type,
+        typeof(PriceGold),
         new MergedChildTypeInfo(
           type: typeof(PriceGold),
           fields: new [] {
@@ -93,7 +90,7 @@ namespace BrateVo.DotRike {
           },
           id: -1368882844,
           factory: () => new PriceGold(),
-          discriminator: discriminator,
+          discriminator: (int)PriceType.Gold,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {
@@ -134,10 +131,8 @@ namespace BrateVo.DotRike {
     }
     #region Serialization
     static PriceMedal() {
-      var type = typeof(PriceMedal);
-      int? discriminator = 2;
       TypeRepository.Register(
-        type,
+        typeof(PriceMedal),
         new MergedChildTypeInfo(
           type: typeof(PriceMedal),
           fields: new [] {
@@ -149,7 +144,7 @@ namespace BrateVo.DotRike {
           },
           id: 2121004261,
           factory: () => new PriceMedal(),
-          discriminator: discriminator,
+          discriminator: (int)PriceType.Medal,
           accessorFactory: null));
     }
     Object IRecordAccessor.Get(Int32 index) {

@@ -31,7 +31,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(int), "order", 1, true),
                 new RecordFieldInfo(typeof(string), "memo", 2, false),
                 new RecordFieldInfo(typeof(ChargeShopProduct), "product", 3, false),
-            }, -1344812360, () => new ShopMasterCharge(), 2, null));
+            }, -1344812360, () => new ShopMasterCharge(), (int)ShopMasterType.Charge, null));
         }
 
         object IRecordAccessor.Get(int index)

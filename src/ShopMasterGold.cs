@@ -40,7 +40,7 @@ namespace BrateVo.DotRike
 
         static ShopMasterGold()
         {
-            // The trailing 0 is this kind's tag in the merged layout; Charge uses 2, so the tags
+            // The Gold tag, 0, identifies this kind in the merged layout; Charge uses 2, so the tags
             // must stay distinct and stable.
             TypeRepository.Register(typeof(ShopMasterGold), new MergedChildTypeInfo(typeof(ShopMasterGold), new RecordFieldInfo[]{
                 new RecordFieldInfo(typeof(int), "id", 0, true),
@@ -50,7 +50,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(UnlockConditionDungeon), "unlock_condition", 4, false),
                 new RecordFieldInfo(typeof(RewardItem), "item", 5, false),
                 new RecordFieldInfo(typeof(int), "selling_price", 6, true),
-            }, 1994213926, () => new ShopMasterGold(), 0, null));
+            }, 1994213926, () => new ShopMasterGold(), (int)ShopMasterType.Gold, null));
         }
 
         object IRecordAccessor.Get(int index)

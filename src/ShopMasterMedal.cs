@@ -27,7 +27,7 @@ namespace BrateVo.DotRike
                 new RecordFieldInfo(typeof(int), "order", 1, true),
                 new RecordFieldInfo(typeof(string), "memo", 2, false),
                 new RecordFieldInfo(typeof(RewardItem), "item", 3, false),
-            }, -1120376533, () => new ShopMasterMedal(), 1, null));
+            }, -1120376533, () => new ShopMasterMedal(), (int)ShopMasterType.Medal, null));
         }
 
         object IRecordAccessor.Get(int index)
