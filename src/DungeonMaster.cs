@@ -48,16 +48,16 @@ namespace BrateVo.DotRike
             if (BonusAbilityRankLotteryTables == null)
                 return null;
             var sum = 0;
-            foreach (var i in BonusAbilityRankLotteryTables)
+            foreach (var table in BonusAbilityRankLotteryTables)
             {
                 // Running total of spans. It is compared with <=, so the last floor of a span
                 // still belongs to that span's table; floor 5 with a first span of 5 uses the
                 // first table.
-                sum += i.MaxFloor;
+                sum += table.MaxFloor;
                 // Any floor at or below the first span, including zero or a negative floor, takes
                 // the first table.
                 if (floor <= sum)
-                    return _masters.LotteryAbility(i.Items, itemMaster, random);
+                    return _masters.LotteryAbility(table.Items, itemMaster, random);
             }
             return null;
         }

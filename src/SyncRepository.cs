@@ -474,7 +474,7 @@ public class SyncRepository
     /// </summary>
     public SyncResult ToSyncResult()
     {
-        var syncResult = new SyncResult(
+        return new SyncResult(
             Gold: this.As(this.Gold),
             ExpeditionTicket: this.As(this.ExpeditionTicket),
             EquippedItemIds: this.As(this.EquippedItemIds),
@@ -518,18 +518,17 @@ public class SyncRepository
             PurchasedExpeditionTicket: this.As(this.PurchasedExpeditionTicket),
             FavoriteMonsters: this.As(this.FavoriteMonsters),
             DataVersionInternal: this.As(this.DataVersionInternal));
-        return syncResult;
     }
 
     /// <summary>
     /// Returns the holder's current value as is, including null for nullable entries.
     /// </summary>
-    private T As<T>(INotifyItemChangedItem<T> diff) => diff.Item;
-    private T[] As<T>(INotifyItemChanged<T> diffs) where T : IIdentifiable => new T[0];
+    private T As<T>(INotifyItemChangedItem<T> holder) => holder.Item;
+    private T[] As<T>(INotifyItemChanged<T> view) where T : IIdentifiable => new T[0];
     /// <summary>
     /// Copies the inventory's items into a new array. The result is null if the view or its Items
     /// is null. An empty inventory gives an empty array.
     /// </summary>
-    private T[] As<T>(INotifyItemChangedInventory<T> diffs) where T : IIdentifiable => diffs?.Items?.ToArray();
+    private T[] As<T>(INotifyItemChangedInventory<T> inventory) where T : IIdentifiable => inventory?.Items?.ToArray();
 }
 }
