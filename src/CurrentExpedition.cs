@@ -17,7 +17,7 @@ namespace BrateVo.DotRike {
 		/// </summary>
 		public TimeSpan RemainingTime {
 			get {
-				return this.EndTime - (DateTimeOffset)(DateTime.Now);
+				return this.EndTime - DateTime.Now;
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace BrateVo.DotRike
         /// A null Skill maps to SkillType 0, so callers read no skill as value 0 and need not check
         /// for null.
         /// </summary>
-        public SkillType SkillId => (SkillType)(Skill != null ? (int)Skill.Id : 0);
+        public SkillType SkillId => (SkillType)(Skill != null ? Skill.Id : 0);
 
         Identity IIdentifiable.Id => Id.ToIdentity();
 
